@@ -1,0 +1,84 @@
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Hint script for this level: pauses on load, then counts down a value shown in seconds once play
+/// resumes.
+/// </summary>
+public class Lvl29 : MonoBehaviour
+{
+    public Text HintText;
+    public GameObject HintButton;
+    public GameObject Arrow;
+    public GameObject PlayerLabel;
+    public GameObject EnemyLabel;
+    public GameObject ExitEndButton;
+    public GameObject RetryButton;
+    private GameObject tempArrow1;
+    private GameObject tempArrow2;
+    public GameObject gameController;
+    private int i;
+    private float distance = 60f;
+    // Use this for initialization
+    void Start()
+    {
+        // Pausing here keeps the countdown in Update from running until the hint button is
+        // pressed.
+        Time.timeScale = 0;
+        HintText = GameObject.Find("HintText").GetComponent<Text>();
+        HintButton = GameObject.Find("HintButton");
+        RetryButton = GameObject.Find("RetryButton");
+        ExitEndButton = GameObject.Find("ExitEndButton");
+        RetryButton.SetActive(false);
+        ExitEndButton.SetActive(false);
+        step1();
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        // The countdown only moves while play runs; once the value drops below zero the else
+        // branch fires every frame.
+        if (Time.timeScale != 0 && distance >= 0)
+        {
+            // Falls 0.025 per frame at 60 fps, 1.5 per second, so 60 reaches zero after about 40
+            // seconds.
+            distance -= 0.025f * Time.deltaTime * 60;
+            EnemyLabel.GetComponent<TextMesh>().text = (int)distance + "s";
+        }
+        else if (distance <= 0)
+        {
+            gameController.GetComponent<GameController>().resultEnemySpawn = 1;
+            gameController.GetComponent<GameController>().resultEnemyLose = 1;
+        }
+    }
+
+    public void HintButtonClick()
+    {
+        // i is 1 after step1; the first press sets it to 5, so the second press ends the level.
+        if (i == 5)
+        {
+            PlayerPrefs.SetInt("lvl30", 1);
+            Application.LoadLevel("campaign3");
+        }
+        else
+        {
+            step2();
+            Time.timeScale = 1;
+            HintButton.SetActive(false);
+            HintText.enabled = false;
+            i = 5;
+        }
+    }
+
+    void step1()
+    {
+        HintText.text = LocalizationManager.instance.GetWord("Lvl29");
+        i++;
+    }
+
+    void step2()
+    {
+        i++;
+    }
+}
