@@ -39,6 +39,12 @@ public static class Host {
 		// The sound manager lives in start_scene; a game started elsewhere still needs it.
 		if (scene != "start_scene") SoundManagerObject();
 		Engine.Load(scene);
+		Settle();
+	}
+
+	/// <summary>A new scene's first two frames: its Starts, then the Starts of what they made.</summary>
+	static void Settle() {
+		Engine.RunFrame();
 		Engine.RunFrame();
 	}
 
@@ -65,13 +71,15 @@ public static class Host {
 	/// <summary>Clicks the screen for the next OnGUI pass.</summary>
 	public static string Gui(float x, float y) {
 		Engine.ClickScreen(x, y);
+		// The pass that takes the click, then the one that draws what it changed.
+		Engine.RunFrame();
 		return AfterInput();
 	}
 
 	static string AfterInput() {
 		string level = Application.loadedLevelName;
 		Engine.RunFrame();
-		if (level != Application.loadedLevelName) Engine.RunFrame();
+		if (level != Application.loadedLevelName) Settle();
 		return "Level: " + Application.loadedLevelName;
 	}
 
@@ -91,6 +99,9 @@ public static class Host {
 		foreach (GameObject o in live.Where(o => o.GetComponent<PlantCollision>() != null)) {
 			s.AppendLine("Plant " + (o.layer == 9 ? "player " : "enemy ") + o.GetComponent<PlantCollision>().PlantName + ": health " + o.GetComponent<PlantCollision>().health
 				+ ", scale " + o.transform.localScale.x.ToString("F2") + ", at " + o.transform.position);
+		}
+		foreach (FreeParallax parallax in live.Select(o => o.GetComponent<FreeParallax>()).Where(p => p != null)) {
+			foreach (GameObject o in parallax.Elements.SelectMany(e => e.GameObjects)) s.AppendLine("Layer part " + o.name + " at " + o.transform.position);
 		}
 		foreach (GameObject o in live.Where(o => o.GetComponent<Camera>() != null)) s.AppendLine("Camera background: " + o.GetComponent<Camera>().backgroundColor);
 		foreach (GameObject o in live) {
@@ -179,7 +190,7 @@ public static class Host {
 	}
 
 	static GameObject[] Plants(bool player) {
-		return new[] { Plant(kinds[0], player, 3, 100, 10, 25), Plant(kinds[1], player, 5, 300, 20, 30), Plant(kinds[2], player, 2, 40, 5, 20) };
+		return new[] { Plant(kinds[0], player, 3, 200, 10, 25), Plant(kinds[1], player, 5, 400, 20, 30), Plant(kinds[2], player, 2, 50, 5, 20) };
 	}
 
 	static void MakePrefabs() {
@@ -356,12 +367,13 @@ public static class Host {
 		UIButton("Up", () => movement.ButtonController("vertical_positive"));
 		UIButton("Down", () => movement.ButtonController("vertical_negative"));
 		UIButton("Right", () => movement.ButtonController("horizontal_pos"));
+		// The small duckweed, the fastest to split, is left to the custom game.
 		for (int i = 0; i < 2; i++) {
-			var plant = Object.Instantiate(playerPlants[(n + i) % 3], new Vector3(-6, 2 - 4 * i, 0), Quaternion.identity);
+			var plant = Object.Instantiate(playerPlants[i], new Vector3(-6, 2 - 4 * i, 0), Quaternion.identity);
 			plant.layer = 9;
 			plant.AddComponent<PlantMovement2>().MovementController = controller;
 		}
-		for (int i = 0; i < 3; i++) Object.Instantiate(enemyPlants[(n + i) % 3], new Vector3(5, 3 - 3 * i, 0), Quaternion.identity);
+		for (int i = 0; i < 3; i++) Object.Instantiate(enemyPlants[(n + i) % 2], new Vector3(5, 3 - 3 * i, 0), Quaternion.identity);
 	}
 
 	static void CustomGame() {
