@@ -29,7 +29,7 @@ public abstract class Play {
 
 	protected static string Text(string name) {
 		GameObject o = Find(name);
-		return o.GetComponent<Text>()?.text ?? o.GetComponent<TextMesh>().text;
+		return o.GetComponentInChildren<Text>()?.text ?? o.GetComponent<TextMesh>().text;
 	}
 
 	protected static GameObject[] Plants(bool player) {
