@@ -63,6 +63,7 @@ public class JobTests : Play {
 		Assert.Equal("Shade", Find("Lvl2").GetComponent<Renderer>().material.name);
 		Host.Tap("Lvl2");
 		Assert.Equal("Level 2", Text("Title"));
+		Assert.Equal(("UI", 15), (Find("Title").GetComponent<MeshRenderer>().sortingLayerName, Find("Title").GetComponent<MeshRenderer>().sortingOrder));
 		Assert.Equal("Finish previous\nlevel!", Text("Description"));
 		Host.Tap("Lvl3");
 		Assert.Single(Engine.Live(), o => o.CompareTag("CampLayer"));
@@ -145,6 +146,7 @@ public class JobTests : Play {
 		Assert.Equal("Wind03", SoundManager.instance.efxSource.clip.name);
 		Host.Frames(60);
 		Assert.All(Plants(true), p => Assert.True(p.transform.localScale.x > 1.5f));
+		Assert.Contains(Engine.Live(), o => o.name == "Clay" && o.transform.position.x > 8.8f);
 		Game.waterQuality = 60;
 		Host.Frames(61);
 		Assert.Equal(Color.blue, Find("Main Camera").GetComponent<Camera>().backgroundColor);
@@ -291,11 +293,14 @@ public class JobTests : Play {
 		Host.Tap("PlayButton");
 		Assert.False(SoundManager.instance.musicSource.isPlaying);
 		foreach (GameObject plant in Plants(true)) Object.Destroy(plant);
-		Host.Frames(1);
-		Host.Click("RetryButton");
+		Host.Frames(2);
+		Find("RetryButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
+		Engine.RunFrame();
+		Assert.Equal("lvl1", Level);
 		Assert.False(SoundManager.instance.musicSource.isPlaying);
+		Host.Frames(2);
 		foreach (GameObject plant in Plants(true)) Object.Destroy(plant);
-		Host.Frames(1);
+		Host.Frames(2);
 		Host.Click("ExitEndButton");
 		Assert.Equal("campaign", Level);
 		Assert.True(SoundManager.instance.musicSource.isPlaying);

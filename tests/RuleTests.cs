@@ -156,6 +156,8 @@ public class RuleTests : Play {
 		Assert.Equal(0, Game.scoreEnemy);
 		Assert.Equal(player.name == "Duckweed" ? 2 : 4, player.GetComponent<PlantCollision>().health);
 		Assert.True(Engine.Live().Count(o => o.name == "Clay") > clay);
+		Assert.DoesNotContain(Engine.Live(), o => o.name == "Leaf2" && o.transform.parent == player.transform);
+		Assert.Contains(Engine.Live(), o => o.name == "Leaf1" && o.transform.parent == player.transform);
 
 		PlayLevel("lvl5");
 		player = Plants(true)[0];
@@ -166,6 +168,14 @@ public class RuleTests : Play {
 		Assert.Equal(player.GetComponent<PlantCollision>().scoreValue, Game.scoreEnemy);
 		Assert.Equal(0, Game.score);
 		Assert.StartsWith("FootstepGrass0", SoundManager.instance.efxSource.clip.name);
+	}
+
+	[Fact]
+	public void PlantsDecayInPoorWater() {
+		PlayLevel("lvl5");
+		Game.waterQuality = 1;
+		Host.Frames(90);
+		Assert.True(Plants(true).Length + Plants(false).Length < 5);
 	}
 
 	[Fact]
