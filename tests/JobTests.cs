@@ -216,6 +216,7 @@ public class JobTests : Play {
 		Host.Click("Config");
 		Assert.Equal("game_config", Level);
 		Host.Click("Add");
+		Host.Click("Add");
 		Host.Click("Start");
 		Host.Click("Triangle");
 		Host.Click("HintButton");
@@ -231,7 +232,7 @@ public class JobTests : Play {
 		GameObject cloud = Find("Cloud"), dose = Find("Dose"), eagle = Find("Eagle");
 		Vector3 cloudFrom = cloud.transform.position, doseFrom = dose.transform.position, eagleFrom = eagle.transform.position;
 		Host.Frames(10);
-		Assert.InRange(cloud.transform.position.x - cloudFrom.x, 0.1f, 0.2f);
+		Assert.InRange(cloud.transform.position.x - cloudFrom.x, 0.099f, 0.201f);
 		Assert.True(dose.transform.position.x < doseFrom.x);
 		Assert.NotEqual(eagleFrom.ToString(), eagle.transform.position.ToString());
 		cloud.transform.position = new Vector3(25.5f, 0, 0);

@@ -197,6 +197,8 @@ public class RuleTests : Play {
 		var effects = new[] { new[] { "Wind03" }, new[] { "Wind03", "MetalSlamSoft01" }, new[] { "Wind03", "MetalSlamSoft01", "HayImpactLouder03", "fish_01" } };
 		for (int mode = 1; mode <= 3; mode++) {
 			PlayLevel("lvl5");
+			// The player's plants are pushed away, so that no defeat stops the clock.
+			Engine.SetAxis("Vertical", 1);
 			Game.wetherMode = mode;
 			Game.waterQuality = 50;
 			for (int frame = 0; frame < 2000 && SoundManager.instance.efxSource.clip?.name.StartsWith("Footstep") != false; frame++) {
