@@ -144,10 +144,10 @@ public static class Host {
 		return o.AddComponent<Text>();
 	}
 
-	static GameObject UIButton(string name, UnityEngine.Events.UnityAction onClick, string textName = null) {
+	static GameObject UIButton(string name, UnityEngine.Events.UnityAction onClick, bool labelled = false) {
 		var o = new GameObject(name);
 		o.AddComponent<Button>().onClick.AddListener(onClick);
-		if (textName != null) UIText(textName, o);
+		if (labelled) UIText(name + "Text", o);
 		return o;
 	}
 
@@ -301,7 +301,7 @@ public static class Host {
 		var config = o.AddComponent<ConfigController>();
 		config.plantObjects = playerPlants;
 		foreach (string name in new[] { "Name", "OptiTemp", "Health", "Growth", "PlantCounter" }) UIText(name);
-		foreach (string kind in kinds) UIButton(kind, () => config.choosePlants(kind + "Button"), kind + "Text");
+		foreach (string kind in kinds) UIButton(kind, () => config.choosePlants(kind + "Button"), true);
 		UIButton("Add", () => config.choosePlants("Add"));
 		UIButton("Sub", () => config.choosePlants("Sub"));
 		UIButton("Start", () => config.choosePlants("start"));
@@ -327,12 +327,12 @@ public static class Host {
 		effects.clay = clay;
 		foreach (string name in new[] { "PointText", "QualityText", "TemperatureText", "PowerPointText" }) UIText(name);
 		foreach (string name in new[] { "DecreaseTemperatureButton", "IncreaseTemperatureButton", "DecreaseQualityButton", "IncreaseQualityButton" }) {
-			UIButton(name, () => game.eventActions(name), "Text");
+			UIButton(name, () => game.eventActions(name), true);
 		}
 		game.HintText = UIText("HintText");
-		game.HintButton = UIButton("HintButton", () => { }, "Text");
-		game.ExitEndButton = UIButton("ExitEndButton", () => game.eventActions(exitCommand), "Text");
-		game.RetryButton = UIButton("RetryButton", () => game.eventActions("retry"), "Text");
+		game.HintButton = UIButton("HintButton", () => { }, true);
+		game.ExitEndButton = UIButton("ExitEndButton", () => game.eventActions(exitCommand), true);
+		game.RetryButton = UIButton("RetryButton", () => game.eventActions("retry"), true);
 		var flow = new GameObject("ClayFlow");
 		flow.transform.position = new Vector3(9.5f, 0, 0);
 		flow.AddComponent<ClayFlow>().clay = clay;
