@@ -77,9 +77,9 @@ public static class Host {
 	}
 
 	static string AfterInput() {
-		string level = Application.loadedLevelName;
+		int loads = Engine.Loads;
 		Engine.RunFrame();
-		if (level != Application.loadedLevelName) Settle();
+		if (loads != Engine.Loads) Settle();
 		return "Level: " + Application.loadedLevelName;
 	}
 
@@ -102,6 +102,9 @@ public static class Host {
 		}
 		foreach (FreeParallax parallax in live.Select(o => o.GetComponent<FreeParallax>()).Where(p => p != null)) {
 			foreach (GameObject o in parallax.Elements.SelectMany(e => e.GameObjects)) s.AppendLine("Layer part " + o.name + " at " + o.transform.position);
+		}
+		foreach (GameObject o in live.Where(o => o.GetComponent<CloudMovement>() != null || o.GetComponent<Eagle>() != null || o.GetComponent<Dose>() != null || o.GetComponent<Rotate>() != null)) {
+			s.AppendLine("Decoration " + o.name + " at " + o.transform.position + ", angle " + o.transform.rotation.eulerAngles.z.ToString("F1"));
 		}
 		foreach (GameObject o in live.Where(o => o.GetComponent<Camera>() != null)) s.AppendLine("Camera background: " + o.GetComponent<Camera>().backgroundColor);
 		foreach (GameObject o in live) {

@@ -29,6 +29,7 @@ namespace UnityEngine
 	{
 		internal float eulerZ;
 		public static Quaternion identity { get { return new Quaternion(); } }
+		public Vector3 eulerAngles { get { return new Vector3(0, 0, (eulerZ % 360 + 360) % 360); } }
 		public static Quaternion Euler(float x, float y, float z) { return new Quaternion { eulerZ = z }; }
 		public static Quaternion Euler(Vector3 euler) { return Euler(euler.x, euler.y, euler.z); }
 		public static Vector3 operator *(Quaternion q, Vector3 v)
