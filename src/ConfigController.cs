@@ -139,6 +139,8 @@ public class ConfigController : MonoBehaviour {
 	/// offset by createFormation.
 	/// </summary>
 	public void create() {
+		formationCounter = 0;
+		temp = new Vector3(0, 0, 0);
 		for (int i = 0; i < plantArray.Length; i++) {
 			for (int j = 0; j < plantArray[i]; j++) {
 				GameObject plant = Instantiate (plantObjects [i], new Vector3 (-8, -4, 0) + createFormation (), Quaternion.Euler (0,0,UnityEngine.Random.Range(-90, 90))) as GameObject;
