@@ -111,6 +111,8 @@ public class GameController : MonoBehaviour {
 		}
 		if (waterQuality <= 40) {
 			QualityText.color = Color.red;
+		} else {
+			QualityText.color = Color.white;
 		}
 	}
 
@@ -338,8 +340,10 @@ public class GameController : MonoBehaviour {
 
 	bool retr;
 	void OnDestroy() {
-		// Resumes music when leaving the match, except on retry.
+		// Resumes music when leaving the match, except on retry, and unfreezes time the end screen
+		// stopped.
 		if (!retr)	Completed.SoundManager.instance.musicSource.Play();
+		Time.timeScale = 1;
 	}
 
 }

@@ -32,7 +32,7 @@ public class LayerController : MonoBehaviour
 		}else if(LvlNr <= 25){
 			Title.GetComponent<TextMesh> ().text = "Bonus " + (LvlNr - 22);
 		}else if(LvlNr <= 32){
-			Title.GetComponent<TextMesh> ().text = "Level " + (LvlNr - 8);
+			Title.GetComponent<TextMesh> ().text = "Level " + (LvlNr - 7);
 		}else{
 			Title.GetComponent<TextMesh>().text = "Bonus";
 		}

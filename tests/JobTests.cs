@@ -163,6 +163,7 @@ public class JobTests : Play {
 		Host.Frames(2);
 		Host.Click("ExitEndButton");
 		Assert.Equal("campaign2", Level);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Fact]

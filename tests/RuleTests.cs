@@ -96,7 +96,7 @@ public class RuleTests : Play {
 		var titles = new[] {
 			("campaign", 9, "Level 9"), ("campaign", 10, "Bonus 1"), ("campaign", 13, "Bonus 4"),
 			("campaign2", 14, "Level 10"), ("campaign2", 23, "Bonus 1"), ("campaign2", 25, "Bonus 3"),
-			("campaign3", 26, "Level 18"), ("campaign3", 32, "Level 24"), ("campaign3", 33, "Bonus"),
+			("campaign3", 26, "Level 19"), ("campaign3", 32, "Level 25"), ("campaign3", 33, "Bonus"),
 		};
 		foreach (var (map, level, title) in titles) {
 			Start(map);
