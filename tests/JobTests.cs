@@ -151,16 +151,14 @@ public class JobTests : Play {
 		Host.Frames(61);
 		Assert.Equal(Color.blue, Find("Main Camera").GetComponent<Camera>().backgroundColor);
 
-		foreach (GameObject plant in Plants(true)) Object.Destroy(plant);
-		Host.Frames(2);
+		WipeOut(true);
 		Assert.Equal("Defeat\nRetry?", Text("HintText"));
 		Assert.Equal("Retry", Text("RetryButton"));
 		Host.Click("RetryButton");
 		Assert.Equal("lvl5", Level);
 		Assert.Equal(0, Time.timeScale);
 		PlayLevel("lvl14");
-		foreach (GameObject plant in Plants(true)) Object.Destroy(plant);
-		Host.Frames(2);
+		WipeOut(true);
 		Host.Click("ExitEndButton");
 		Assert.Equal("campaign2", Level);
 		Assert.Equal(1, Time.timeScale);
@@ -191,8 +189,7 @@ public class JobTests : Play {
 		Host.Click("HintButton");
 		Assert.Equal(1, Time.timeScale);
 		Assert.False(Find("HintText").GetComponent<UnityEngine.UI.Text>().enabled);
-		foreach (GameObject plant in Plants(false)) Object.Destroy(plant);
-		Host.Frames(2);
+		WipeOut(false);
 		Assert.Equal("Victory! Tap to go on.", Text("HintText"));
 		Host.Click("HintButton");
 		Assert.Equal("campaign", Level);
@@ -221,8 +218,7 @@ public class JobTests : Play {
 		Host.Click("Start");
 		Host.Click("Triangle");
 		Host.Click("HintButton");
-		foreach (GameObject plant in Plants(false)) Object.Destroy(plant);
-		Host.Frames(2);
+		WipeOut(false);
 		Host.Click("HintButton");
 		Assert.Equal("start_scene", Level);
 	}
@@ -294,15 +290,13 @@ public class JobTests : Play {
 		Assert.StartsWith("FootstepGrass0", SoundManager.instance.efxSource.clip.name);
 		Host.Tap("PlayButton");
 		Assert.False(SoundManager.instance.musicSource.isPlaying);
-		foreach (GameObject plant in Plants(true)) Object.Destroy(plant);
-		Host.Frames(2);
+		WipeOut(true);
 		Find("RetryButton").GetComponent<UnityEngine.UI.Button>().onClick.Invoke();
 		Engine.RunFrame();
 		Assert.Equal("lvl1", Level);
 		Assert.False(SoundManager.instance.musicSource.isPlaying);
 		Host.Frames(2);
-		foreach (GameObject plant in Plants(true)) Object.Destroy(plant);
-		Host.Frames(2);
+		WipeOut(true);
 		Host.Click("ExitEndButton");
 		Assert.Equal("campaign", Level);
 		Assert.True(SoundManager.instance.musicSource.isPlaying);

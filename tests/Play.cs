@@ -36,6 +36,12 @@ public abstract class Play {
 		return Engine.Live().Where(o => o.GetComponent<PlantCollision>() != null && (o.layer == 9) == player).ToArray();
 	}
 
+	/// <summary>Destroys one side's plants and runs the two frames the end screen needs to show.</summary>
+	protected static void WipeOut(bool player) {
+		foreach (GameObject plant in Plants(player)) UnityEngine.Object.Destroy(plant);
+		Host.Frames(2);
+	}
+
 	protected static GameController Game { get { return Find("GameController").GetComponent<GameController>(); } }
 
 	/// <summary>Starts the level and taps its hint away.</summary>

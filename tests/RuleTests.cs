@@ -116,8 +116,7 @@ public class RuleTests : Play {
 		string[] linear = { "(-8.00, -4.00, 0.00)", "(-8.00, -2.00, 0.00)", "(-8.00, 0.00, 0.00)", "(-8.00, 2.00, 0.00)", "(-8.00, 4.00, 0.00)" };
 		string[] triangle = { "(-8.00, -4.00, 0.00)", "(-6.00, -2.00, 0.00)", "(-4.00, 0.00, 0.00)", "(-6.00, 2.00, 0.00)", "(-8.00, 4.00, 0.00)" };
 		Assert.Equal(linear, Custom("Linear").Select(p => p.transform.position.ToString()));
-		foreach (GameObject plant in Plants(true)) Object.Destroy(plant);
-		Host.Frames(2);
+		WipeOut(true);
 		Host.Click("RetryButton");
 		Assert.Equal(linear, Plants(true).Select(p => p.transform.position.ToString()));
 		Assert.Equal(triangle, Custom("Triangle").Select(p => p.transform.position.ToString()));
